@@ -24,7 +24,7 @@ namespace Configuration {
 		/// slot, so the button column has no gap.
 		/// </summary>
 		private void MainForm_Load(object sender, EventArgs e) {
-			if (!File.Exists("docs\\readme.html")) {
+			if (!File.Exists(Path.Combine("docs", "readme.html"))) {
 				buttonViewReadMe.Visible = false;
 				buttonSave.Top = buttonViewReadMe.Top;
 			}
@@ -200,7 +200,7 @@ namespace Configuration {
 				if (control is OptionComboBox) {
 					var comboBox = control as OptionComboBox;
 					if (comboBox.BoundVarNumber == varNumber) {
-						comboBox.SelectedValue = value;
+						comboBox.SelectedValue = value.ToString();
 					}
 				}
 			}
@@ -316,7 +316,7 @@ namespace Configuration {
 		}
 
 		private void buttonViewReadMe_Click(object sender, EventArgs e) {
-			System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("docs\\readme.html"));
+			System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(Path.Combine("docs", "readme.html")));
 		}
 
 		#endregion

@@ -228,6 +228,7 @@ namespace Configuration {
 			var id = default(string);
 			var url = default(string);
 			var version = default(string);
+			var availableVersion = default(Version);
 			var found = false;
 
 			try {
@@ -236,6 +237,7 @@ namespace Configuration {
 
 				if (response.StatusCode != System.Net.HttpStatusCode.OK) {
 					MessageBox.Show("Cannot reach the character official Website for a check.", "Check for update", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					response.Close();
 					return;
 		        }
 				response.Close();
@@ -263,12 +265,12 @@ namespace Configuration {
 				}
 			}
 
-			if (version == null) {
+			if (version == null || ! Version.TryParse(version, out availableVersion)) {
 				MessageBox.Show("Unable to get version information from server.", "Check for update", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 
-			var compareResult = version.CompareTo(this.Configuration.CharacterVersion);
+			var compareResult = availableVersion.CompareTo(new Version(this.Configuration.CharacterVersion));
 			if (compareResult > 0) {
 				// Character is out of date
 				var downloadUri = default(Uri);

@@ -2,6 +2,11 @@ namespace Configuration.Tests {
 	using System;
 	using System.IO;
 	using System.Linq;
+	using System.Net;
+	using System.Net.Sockets;
+	using System.Reflection;
+	using System.Text;
+	using System.Threading;
 	using System.Windows.Forms;
 	using Xunit;
 
@@ -172,6 +177,68 @@ namespace Configuration.Tests {
 			Assert.Contains("var(52) = 1", saved);
 			Assert.Contains("var(51) = 1", saved);
 			Assert.Contains("var(50) = 0", saved);
+		}
+
+		/// <summary>
+		/// The check runs against a local site listing 1.0.10.0 while the form says 1.0.9.0: a
+		/// newer version has to be offered with a Yes / No question.
+		/// </summary>
+		[Fact]
+		public void CheckForUpdateOffersAVersionWithMoreDigits() {
+			var baseURL = DSAReference.BaseURL;
+			var xmlURL = DSAReference.XMLURL;
+			var xml = Encoding.UTF8.GetBytes("<characters><character id=\"robert98\" version=\"1.0.10.0\" url=\"http://127.0.0.1/robert98.zip\" /></characters>");
+			var tcpListener = new TcpListener(IPAddress.Loopback, 0);
+			tcpListener.Start();
+			var port = ((IPEndPoint)tcpListener.LocalEndpoint).Port;
+			tcpListener.Stop();
+			var listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			// Answers every request with the version list, the base URL's probe included, until
+			// the listener is closed.
+			ThreadPool.QueueUserWorkItem(state => {
+				try {
+					while (true) {
+						var response = listener.GetContext().Response;
+						response.OutputStream.Write(xml, 0, xml.Length);
+						response.Close();
+					}
+				} catch (Exception) {
+					/* The listener was closed */
+				}
+			});
+
+			var buttons = default(string[]);
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			// Reads the buttons of the message box that the check shows, then answers No or OK.
+			timer.Tick += (sender, args) => {
+				var messageBox = Application.OpenForms.OfType<Form>().FirstOrDefault(form => form.Text == "Check for update");
+				if (messageBox != null) {
+					timer.Stop();
+					buttons = messageBox.Controls.OfType<Button>().Select(button => button.Text).ToArray();
+					messageBox.Controls.OfType<Button>().Last().PerformClick();
+				}
+			};
+
+			try {
+				DSAReference.BaseURL = "http://127.0.0.1:" + port + "/";
+				DSAReference.XMLURL = DSAReference.BaseURL + "chars/version.xml";
+				using (var form = new MainForm()) {
+					form.Show();
+					var configuration = (Configuration)typeof(MainForm).GetField("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+					configuration.CharacterVersion = "1.0.9.0";
+					timer.Start();
+					((Button)form.Controls["buttonCheckUpdate"]).PerformClick();
+				}
+			} finally {
+				timer.Dispose();
+				listener.Close();
+				DSAReference.BaseURL = baseURL;
+				DSAReference.XMLURL = xmlURL;
+			}
+
+			Assert.Equal(new string[]{"Yes", "No"}, buttons);
 		}
 
 		#endregion
